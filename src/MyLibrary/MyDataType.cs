@@ -179,6 +179,7 @@ namespace MyLibrary
 			Gbm.strArgument = strArgument;
 			Gbm.intArgument = intArgument;
 			Gbm.arrFlg = arrFlg;
+			Gbm.DoNotUseflags = DoNotUseflags;
 			Gbm = null;
 		}
 
