@@ -10,8 +10,8 @@ public static class Program
 	{
 		SystemLanguage language = SystemLanguage.Japanese;
 		if (0 < args.Length && !Enum.TryParse(args[0], out language)) {
-			Console.WriteLine("unknown language: " + args[0]);
-			return;
+			Console.WriteLine("unknown language, Japanese taken: " + args[0]);
+			language = SystemLanguage.Japanese;
 		}
 		Scenes.Start(language);
 		string line;
@@ -56,6 +56,10 @@ public static class Program
 			UILabel label = go.GetComponent<UILabel>();
 			UISlider slider = go.GetComponent<UISlider>();
 			string shown = null != sprite ? sprite.spriteName : null != label ? label.text.Replace("\n", "\\n") : null != slider ? slider.value.ToString(CultureInfo.InvariantCulture) : "";
+			TweenAlpha fade = go.GetComponent<TweenAlpha>();
+			if (null != fade) {
+				shown += " (alpha " + fade.value.ToString("0.00", CultureInfo.InvariantCulture) + ")";
+			}
 			Console.WriteLine(path + "  [" + go.tag + "]  " + go.transform.localPosition + "  " + shown);
 		}
 	}

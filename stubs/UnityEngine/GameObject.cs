@@ -23,11 +23,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf
-		{
-			get { return active; }
-		}
-
 		internal bool activeInHierarchy
 		{
 			get { return active && (null == transform.parent || transform.parent.gameObject.activeInHierarchy); }

@@ -31,7 +31,7 @@ namespace UnityEngine
 
 		static GameObject Copy(GameObject original, Transform parent, Dictionary<Object, Object> map)
 		{
-			GameObject copy = new GameObject(original.name) { tag = original.tag, active = original.activeSelf };
+			GameObject copy = new GameObject(original.name) { tag = original.tag, active = original.active };
 			copy.transform.parent = parent;
 			copy.transform.localPosition = original.transform.localPosition;
 			copy.transform.localScale = original.transform.localScale;
