@@ -11,7 +11,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		//1フレームの時間（秒）
-		public const float FrameTime = 0.02f;
+		internal const float FrameTime = 0.02f;
 
 		//ホストの設定：シーン構築、画面サイズ、言語、押されているキー
 		public static System.Action<string> SceneBuilder;
