@@ -241,8 +241,12 @@ public class AdsIconManager : MonoBehaviour
 			strPrevIcon = "nend";	
 			break;
 		default:
-			gcImIcon.setShowImIcon(true);
-			strPrevIcon = "i-mobile";
+			// アイコン広告が1つもない場合は何も表示しない
+			if(bIconIm)
+			{
+				gcImIcon.setShowImIcon(true);
+				strPrevIcon = "i-mobile";
+			}
 			break;
 		}
 

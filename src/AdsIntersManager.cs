@@ -263,7 +263,11 @@ public class AdsIntersManager : MonoBehaviour
 			gcNendInters.Show();
 			break;
 		default:
-			gcImInters.setShowImInters();
+			// インタースティシャル広告が1つもない場合は何も表示しない
+			if(null != gcImInters)
+			{
+				gcImInters.setShowImInters();
+			}
 			break;
 		}
 	}

@@ -60,6 +60,15 @@ public class AdTests : Play
 		Assert.DoesNotContain("shown", Said());
 		icon.showIconResumeExtension();
 		Assert.Contains("shown", Said());
+
+		Restart();
+		Scenes.Setup(SystemLanguage.Japanese);
+		AdsIconManager none = Scenes.Icon.GetComponent<AdsIconManager>();
+		none.iIconNendRate = 0;
+		none.iIconImRate = 0;
+		Spawn<AdsIconManager>(Scenes.Icon);
+		Wait(5.1f);
+		Assert.DoesNotContain("shown", Said());
 	}
 
 	[Fact]
@@ -81,6 +90,16 @@ public class AdTests : Play
 		List<string> shows = Regex.Matches(Said(), Shown).Select(m => m.Value).ToList();
 		Assert.Equal(4, shows.Count);
 		Assert.Equal(3, shows.Take(3).Distinct().Count());
+
+		Restart();
+		Scenes.Setup(SystemLanguage.Japanese);
+		AdsIntersManager none = Scenes.Inters.GetComponent<AdsIntersManager>();
+		none.iIntersNendRate = 0;
+		none.iIntersImRate = 0;
+		none.iIntersAidRate = 0;
+		Spawn<AdsIntersManager>(Scenes.Inters).setShowInters();
+		Wait(2.1f);
+		Assert.Equal(0, Count(Said(), Shown));
 	}
 
 	[Fact]
