@@ -353,19 +353,17 @@ namespace MyLibrary
 			
 			// 先に保存数を取得しておき、後で初期化する
 			int size = 0;
-			// The loop breaks after the first line, so the column count comes from the header row.
-			// Later rows with more fields overflow the array.
+			// The column count is that of the widest row.
 			for(int i = 0; i < lines.Length; i++) {
 				string[] row = SplitCsvLine(lines[i]);
 				size = Mathf.Max(size, row.Length);
-				break;
 			}
 			
 			// For "a,b\nc,d\n" the split gives 3 pieces and a 4 x 2 array, and rows 0 and 1 are
-			// filled. The last piece is never read, so the final row loads only if the file ends
-			// in a newline. Cells that are not filled stay null.
+			// filled. The empty piece after a final newline has no fields, so the last row loads
+			// with or without it. Cells that are not filled stay null.
 			string[,] outputTxt = new string[lines.Length + 1, size];
-			for (int y = 0; y < lines.Length - 1; y++) {
+			for (int y = 0; y < lines.Length; y++) {
 				
 				// 行ごとのデータを加工
 				string[] row = SplitCsvLine(lines[y]);

@@ -18,7 +18,8 @@ public class DataTests : Play
 	{
 		string[,] grid = MyCSVLoad.CSVLoad(new TextAsset("a,\"b,\"\"c\"\"\"\nd,e\n"));
 		Assert.Equal(new[] { "a", "b,\"c\"", "d", "e" }, new[] { grid[0, 0], grid[0, 1], grid[1, 0], grid[1, 1] });
-		Assert.Null(MyCSVLoad.CSVLoad(new TextAsset("a,b\nc,d"))[1, 0]);
+		Assert.Equal("d", MyCSVLoad.CSVLoad(new TextAsset("a,b\nc,d"))[1, 1]);
+		Assert.Equal("c", MyCSVLoad.CSVLoad(new TextAsset("a\nb,c\n"))[1, 1]);
 
 		Scenes.Start(SystemLanguage.Japanese);
 		Assert.Equal(3, GameManager.LoadText.GetLength(0));
