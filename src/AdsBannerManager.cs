@@ -289,6 +289,9 @@ public class AdsBannerManager : MonoBehaviour {
 	public void showBannerResumeExtension()
 	{
 		Debug.Log("showBannerResumeExtension");
+		// The banner on show and its refresh are stopped first, so only one banner and one
+		// refresh run.
+		hideBannerExtension();
 		// Clearing the previous name makes the next pick show its banner even if it matches the
 		// one just hidden.
 		strPrevBanner = string.Empty;

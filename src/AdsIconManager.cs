@@ -281,6 +281,8 @@ public class AdsIconManager : MonoBehaviour
 	/// </summary>
 	public void showIconResumeExtension()
 	{
+		// 表示中の広告アイコンと更新タイマーを止めてから選び直す
+		hideIconExtension();
 		strPrevIcon = string.Empty;
 		strFrontIcon = string.Empty;
 		

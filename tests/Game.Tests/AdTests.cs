@@ -41,8 +41,11 @@ public class AdTests : Play
 		adfurikunOnly.iBannerAdfurikunRate = 0;
 		adfurikunOnly.iBannerNendRate = 0;
 		adfurikunOnly.goBannerIm = null;
-		Spawn<AdsBannerManager>(Scenes.Banner);
+		AdsBannerManager resumed = Spawn<AdsBannerManager>(Scenes.Banner);
 		Wait(10.1f);
+		Assert.Equal(3, Count(Said(), "Adfurikun banner 0: shown"));
+		resumed.showBannerResumeExtension();
+		Wait(10);
 		Assert.Equal(3, Count(Said(), "Adfurikun banner 0: shown"));
 	}
 

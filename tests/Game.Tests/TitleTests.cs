@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -5,6 +7,12 @@ public class TitleTests : Play
 {
 	const string Interstitial = "(nend interstitial|Aid dialog|full screen spot-inters).*shown";
 	const string Banner = "(Adfurikun banner 0|nend banner|spot-banner at .*): shown";
+
+	//最後に shown と出た広告の数
+	static int Showing(string said, string ads)
+	{
+		return Regex.Matches(said, "(" + ads + "): (shown|hidden)").GroupBy(m => m.Groups[1].Value).Count(g => "shown" == g.Last().Groups[2].Value);
+	}
 
 	[Fact]
 	public void TitleFadesInShowsAdsAndPlaysMusicWithOneInterstitial()
@@ -25,6 +33,8 @@ public class TitleTests : Play
 		Assert.Contains("spot-banner2 at AD_CENTER, AD_TOP: shown", said);
 		Assert.Matches(Banner, said);
 		Assert.Matches("(nend icon|spot-icon at .*): shown", said);
+		Assert.Equal(1, Showing(said, "Adfurikun banner 0|nend banner|spot-banner at [^:]*"));
+		Assert.Equal(1, Showing(said, "nend icon|spot-icon at [^:]*"));
 		Assert.Equal(1, Count(said, Interstitial));
 		Assert.True(Unlocked);
 
