@@ -9,6 +9,7 @@ public class AppButtonManager : MonoBehaviour {
 	public string	PlaySound;
 	public int		intArgument;
 	public bool		OnFadeOut	= true;
+	private bool	FindTargetFlg;	//タグで探した送り先なら送信後に外す
 
 	private void OnClick()
 	{
@@ -18,6 +19,7 @@ public class AppButtonManager : MonoBehaviour {
 			BtnActController.GameButtonFlg	= false;
 			if (null == TargetObj) {
 				TargetObj = GameObject.FindGameObjectWithTag("AppManager");
+				FindTargetFlg = true;
 			}
 			StartCoroutine("waitForBtnAction");
 		}
@@ -46,7 +48,10 @@ public class AppButtonManager : MonoBehaviour {
 			} else {
 				TargetObj.SendMessage(functionName);
 			}
-			TargetObj = null ;
+			if (FindTargetFlg) {
+				TargetObj = null ;
+				FindTargetFlg = false;
+			}
 		}
 	}
 }

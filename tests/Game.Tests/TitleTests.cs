@@ -80,6 +80,17 @@ public class TitleTests : Play
 		Wait(1.2f);
 		Assert.True(Unlocked);
 		Assert.DoesNotContain("Play sound", Said());
+
+		AppButtonManager book = Find("Book").GetComponent<AppButtonManager>();
+		book.TargetObj = Scenes.Add<SocialManager>(Scenes.Obj("Other"), "Android_ShortLINEURL", "https://example.com/other").gameObject;
+		book.functionName = "call_Line_ShortURL";
+		book.OnFadeOut = false;
+		for (int i = 0; i < 2; i++) {
+			BtnActController.AppButtonFlg = true;
+			Tap("Book");
+			Wait(0.3f);
+		}
+		Assert.Equal(2, Count(Said(), "OpenURL: https://example.com/other"));
 	}
 
 	[Fact]
