@@ -140,7 +140,8 @@ public class AdImIcon : MonoBehaviour
 			}
 			else if(IM_AdAlignPosition == IMobileSdkAdsUnityPlugin.AdAlignPosition.AD_RIGHT)
 			{
-				iCalcMarginLeft = AdsManager.instance.iWDensity;
+				// 広告枠（幅320）の右端を画面の右端に合わせる
+				iCalcMarginLeft = AdsManager.instance.iWDensity - 320;
 			}
 			else if(IM_AdAlignPosition == IMobileSdkAdsUnityPlugin.AdAlignPosition.AD_LEFT)
 			{

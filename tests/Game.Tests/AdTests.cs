@@ -132,7 +132,7 @@ public class AdTests : Play
 		string said = Said();
 		Assert.Contains("AD_INLINE spot-banner at left 160, top 1086", said);
 		Assert.Contains("AD_INLINE spot-banner2 at left 160, top 100", said);
-		Assert.Contains("AD_ICON spot-icon at left 640, top 10 (4 icons)", said);
+		Assert.Contains("AD_ICON spot-icon at left 320, top 10 (4 icons)", said);
 
 		foreach (Align align in new[] { Align.AD_LEFT, Align.AD_CENTER }) {
 			Restart();
