@@ -96,6 +96,7 @@ public class AdsBannerManager : MonoBehaviour {
 		} 
 		else 
 		{
+			bAdfurikunBanner = true;
 			setBannerDispersion();
 		}
 

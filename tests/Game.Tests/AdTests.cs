@@ -31,9 +31,11 @@ public class AdTests : Play
 
 		Restart();
 		Scenes.Setup(SystemLanguage.English);
-		Spawn<AdsBannerManager>(Scenes.Banner);
+		AdsBannerManager abroad = Spawn<AdsBannerManager>(Scenes.Banner);
 		Wait(10);
 		Assert.Equal("Adfurikun banner 0: shown\n", Said());
+		abroad.hideBannerExtension();
+		Assert.Contains("Adfurikun banner 0: hidden", Said());
 
 		Restart();
 		Scenes.Setup(SystemLanguage.Japanese);
