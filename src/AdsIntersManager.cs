@@ -155,6 +155,12 @@ public class AdsIntersManager : MonoBehaviour
 			iIntersImRate = 0;
 		}
 
+		// Aidを使わない場合は表示割合を0に
+		if(!bAidUse)
+		{
+			iIntersAidRate = 0;
+		}
+
 		goTmp = null;
 		
 	}
