@@ -79,6 +79,7 @@ public class AdImIcon : MonoBehaviour
 		else
 		{
 			Destroy(gameObject);
+			return;
 		}
 
 		// Androidをデフォルトにする

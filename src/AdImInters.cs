@@ -81,6 +81,7 @@ public class AdImInters : MonoBehaviour
 		else
 		{
 			Destroy(gameObject);
+			return;
 		}
 		
 		// Androidをデフォルトにする

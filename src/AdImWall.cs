@@ -81,6 +81,7 @@ public class AdImWall : MonoBehaviour
 		else
 		{
 			Destroy(gameObject);
+			return;
 		}
 		
 		// Androidをデフォルトにする

@@ -89,6 +89,7 @@ public class AdsIconManager : MonoBehaviour
 		else
 		{
 			Destroy(gameObject);
+			return;
 		}
 
 		// 広告アイコンの準備（初期化）

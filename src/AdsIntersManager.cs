@@ -119,6 +119,7 @@ public class AdsIntersManager : MonoBehaviour
 		else
 		{
 			Destroy(gameObject);
+			return;
 		}
 
 		// Androidをデフォルトにする
