@@ -15,6 +15,7 @@ public class AudioManager : MonoBehaviour
 	private System.Collections.IEnumerator	IE_Coroutine;
 	private SoundClass[]	C_SoundClass		= new SoundClass[MAX_SOUND];
 	private int				st_IECoroutineControlINDEX	= MAX_SOUND;
+	private float			st_IECoroutineVolume;		//フェード前の音量
 
 	//===========================================================//
 	//
@@ -231,6 +232,7 @@ public class AudioManager : MonoBehaviour
 
 				//	コルーチンの専有を別のもので潰されないようにしてやる
 				StopIE_Coroutine();
+				st_IECoroutineVolume					= C_SoundClass[i].ASource.volume;
 				IE_Coroutine							= IE_StopSoundEffect(i, StopTime);
 				st_IECoroutineControlINDEX 	= i;
 				StartCoroutine(IE_Coroutine);
@@ -244,6 +246,7 @@ public class AudioManager : MonoBehaviour
 	{
 		if(null != IE_Coroutine) {
 			StopCoroutine(IE_Coroutine);
+			C_SoundClass[st_IECoroutineControlINDEX].ASource.volume	= st_IECoroutineVolume;	//途中で止めても音量を戻す
 			IE_Coroutine	= null;
 			st_IECoroutineControlINDEX	= MAX_SOUND;
 		}
