@@ -90,11 +90,11 @@ public class AdImInters : MonoBehaviour
 		strImMediaIdCommon = strImMediaIdAndroid;
 		strImSpotIdCommon = strImSpotIdAndroid;
 		
-		setImIconParam();
+		setImIntersParam();
 	}
 	
 	// 広告の呼び出しパラメータ
-	void setImIconParam()
+	void setImIntersParam()
 	{	
 		
 		// 広告スタート処理
