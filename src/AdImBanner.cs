@@ -118,7 +118,7 @@ public class AdImBanner : MonoBehaviour
 			{
 				// LEFTマージンも調整かけないとずれてしまう
 				int iWork1 = AdsManager.instance.iWDensity - 320;
-				iCalcMarginLeft = (int)(iWork1/2);
+				iCalcMarginLeft = iWork1/2;
 			}
 			
 			

@@ -136,7 +136,7 @@ public class AdImIcon : MonoBehaviour
 				{
 					// LEFTマージンも調整かけないとずれてしまう
 					int iWork1 = AdsManager.instance.iWDensity - 320;
-					iCalcMarginLeft = (int)(iWork1/2);
+					iCalcMarginLeft = iWork1/2;
 				}
 			}
 			else if(IM_AdAlignPosition == IMobileSdkAdsUnityPlugin.AdAlignPosition.AD_RIGHT)

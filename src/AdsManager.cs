@@ -111,10 +111,10 @@ public class AdsManager : MonoBehaviour
 			// ----------広告システム
 			// 画素数を初期設定
 			float HRatio = MyLibrary.MyMethod.GreatestCommonDivisor(UnityEngine.Screen.height, UnityEngine.Screen.width);
-			float lcdRatioH = (float)UnityEngine.Screen.height/(float)HRatio;
-			float lcdRatioW = (float)UnityEngine.Screen.width/(float)HRatio;
+			float lcdRatioH = UnityEngine.Screen.height/HRatio;
+			float lcdRatioW = UnityEngine.Screen.width/HRatio;
 			
-			if(1.64f <= (float)(lcdRatioH/lcdRatioW))
+			if(1.64f <= lcdRatioH/lcdRatioW)
 			{
 				AdsIconDisplaySizeViewFlg = true;
 			}
@@ -123,7 +123,7 @@ public class AdsManager : MonoBehaviour
 				AdsIconDisplaySizeViewFlg = false;
 			}
 			
-			Debug.Log("(float)(AspHeight/AspWidth)="+((float)(lcdRatioH/lcdRatioW)));
+			Debug.Log("(float)(AspHeight/AspWidth)="+(lcdRatioH/lcdRatioW));
 			Debug.Log("AdsIconDisplaySizeViewFlg="+AdsIconDisplaySizeViewFlg);
 			
 			
